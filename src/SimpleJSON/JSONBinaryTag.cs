@@ -1,0 +1,22 @@
+using UnityEngine;
+using System;
+
+namespace SimpleJSON
+{
+	/// <summary>
+	/// Type tags for the binary form. The numbers are stored, so do not renumber them.
+	/// </summary>
+	public enum JSONBinaryTag
+	{
+		Array = 1,
+		Class = 2,
+		Value = 3,
+		IntValue = 4,
+		DoubleValue = 5,
+		BoolValue = 6,
+		FloatValue = 7,
+	}
+	
+	
+	
+}
