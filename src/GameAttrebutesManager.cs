@@ -84,12 +84,11 @@ public class GameAttrebutesManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// charName picks the key, while meterByChar is the total loaded in Awake for characterScript,
-	/// so pass that character's name.
+	/// Adds the run's distance to the saved total of the character named by charName.
 	/// </summary>
 	public static bool saveThisCharDistance( int distanceByChar , string charName = ""){
 
-		meterByChar += distanceByChar;
+		meterByChar = PlayerPrefs.GetInt(charName+"-distance") + distanceByChar;
 
 		//set char distabce and save
 		PlayerPrefs.SetInt(charName+"-distance",meterByChar);

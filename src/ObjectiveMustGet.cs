@@ -226,9 +226,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 
 					GameResultManager.coinsGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins;
 					GameResultManager.SaveMeGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe;
-					// Here and in the rank branch only this goal's coins and extra lives are
-					// passed. Later branches pass the running totals for the level plus the score
-					// instead.
+					// Only this goal's coins and extra lives are passed: saveNewAttrs adds them.
 					GameAttrebutesManager.saveNewAttrs (objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins, 0, objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe);
 
 				}
@@ -274,7 +272,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 
 						GameResultManager.coinsGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins;
 						GameResultManager.SaveMeGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe;
-						GameAttrebutesManager.saveNewAttrs (GameResultManager.coinsGetedInThisLvl, GameResultManager.scoreAmount, GameResultManager.SaveMeGetedInThisLvl);
+						GameAttrebutesManager.saveNewAttrs (objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins, 0, objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe);
 					}
 				}
 			}else{
@@ -336,7 +334,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 						
 						GameResultManager.coinsGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins;
 						GameResultManager.SaveMeGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe;
-						GameAttrebutesManager.saveNewAttrs (GameResultManager.coinsGetedInThisLvl, GameResultManager.scoreAmount, GameResultManager.SaveMeGetedInThisLvl);
+						GameAttrebutesManager.saveNewAttrs (objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins, 0, objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe);
 					}
 				}
 
@@ -360,7 +358,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 				
 					GameResultManager.coinsGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins;
 					GameResultManager.SaveMeGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe;
-					GameAttrebutesManager.saveNewAttrs (GameResultManager.coinsGetedInThisLvl, GameResultManager.scoreAmount, GameResultManager.SaveMeGetedInThisLvl);
+					GameAttrebutesManager.saveNewAttrs (objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins, 0, objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe);
 				}
 			}
 		}
@@ -382,7 +380,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 					
 					GameResultManager.coinsGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins;
 					GameResultManager.SaveMeGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe;
-					GameAttrebutesManager.saveNewAttrs (GameResultManager.coinsGetedInThisLvl, GameResultManager.scoreAmount, GameResultManager.SaveMeGetedInThisLvl);
+					GameAttrebutesManager.saveNewAttrs (objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins, 0, objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe);
 				}
 			}
 		}
@@ -406,7 +404,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 					
 					GameResultManager.coinsGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins;
 					GameResultManager.SaveMeGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe;
-					GameAttrebutesManager.saveNewAttrs (GameResultManager.coinsGetedInThisLvl, GameResultManager.scoreAmount, GameResultManager.SaveMeGetedInThisLvl);
+					GameAttrebutesManager.saveNewAttrs (objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins, 0, objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe);
 				}
 			}
 		}
@@ -427,7 +425,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 					
 					GameResultManager.coinsGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins;
 					GameResultManager.SaveMeGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe;
-					GameAttrebutesManager.saveNewAttrs (GameResultManager.coinsGetedInThisLvl, GameResultManager.scoreAmount, GameResultManager.SaveMeGetedInThisLvl);
+					GameAttrebutesManager.saveNewAttrs (objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins, 0, objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe);
 				}
 			}
 
@@ -439,8 +437,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 			objectiveProgcessBar.fillAmount = (float)GameResultManager.replayCounter /(float) objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].replayCounter;
 			if (GameResultManager.replayCounter >= objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].replayCounter) {
 				// Started on every frame while the condition holds. objectiveGetedIds keeps the
-				// reward to one payment. This goal is never written to PlayerPrefs in the code
-				// shown.
+				// reward to one payment.
 				StartCoroutine (checkReplayLvl (1, ObjectiveID));
 			}
 
@@ -465,7 +462,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 					
 					GameResultManager.coinsGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins;
 					GameResultManager.SaveMeGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe;
-					GameAttrebutesManager.saveNewAttrs (GameResultManager.coinsGetedInThisLvl, GameResultManager.scoreAmount, GameResultManager.SaveMeGetedInThisLvl);
+					GameAttrebutesManager.saveNewAttrs (objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins, 0, objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe);
 				}
 
 			}
@@ -520,7 +517,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 				objectiveProgcessBar.fillAmount = 1;
 				GameResultManager.coinsGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins;
 				GameResultManager.SaveMeGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe;
-				GameAttrebutesManager.saveNewAttrs (GameResultManager.coinsGetedInThisLvl, GameResultManager.scoreAmount, GameResultManager.SaveMeGetedInThisLvl);
+				GameAttrebutesManager.saveNewAttrs (objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins, 0, objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe);
 			}
 		}
 
@@ -545,7 +542,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 			objectiveProgcessBar.fillAmount = 1;
 			GameResultManager.coinsGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins;
 			GameResultManager.SaveMeGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe;
-			GameAttrebutesManager.saveNewAttrs (GameResultManager.coinsGetedInThisLvl, GameResultManager.scoreAmount, GameResultManager.SaveMeGetedInThisLvl);
+			GameAttrebutesManager.saveNewAttrs (objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins, 0, objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe);
 		}
 	}
 
@@ -553,6 +550,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 	public IEnumerator checkReplayLvl (float t, int ObjectiveID){
 		
 		yield return new WaitForSeconds (t);
+		PlayerPrefs.SetInt ("objective-lvl-" + lvlID + "-ObjID-" +ObjectiveID, 1);
 
 		goUpPanel = false;	
 		goDownPanel = true;
@@ -565,7 +563,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 
 			GameResultManager.coinsGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins;
 			GameResultManager.SaveMeGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe;
-			GameAttrebutesManager.saveNewAttrs (GameResultManager.coinsGetedInThisLvl, GameResultManager.scoreAmount, GameResultManager.SaveMeGetedInThisLvl);
+			GameAttrebutesManager.saveNewAttrs (objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins, 0, objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe);
 		}
 	}
 }

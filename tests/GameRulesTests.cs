@@ -95,7 +95,7 @@ public class GameRulesTests
 		Assert.Equal(140, PlayerPrefs.GetInt("playerAllScores"));
 		Assert.Equal(4, PlayerPrefs.GetInt("saveMeNumber"));
 
-		GameAttrebutesManager.meterByChar = 250;
+		PlayerPrefs.SetInt("Lila-distance", 250); GameAttrebutesManager.meterByChar = 7;
 		GameAttrebutesManager.saveThisCharDistance(30, "Lila");
 		Assert.Equal(280, PlayerPrefs.GetInt("Lila-distance"));
 	}

@@ -56,7 +56,9 @@ namespace UnityEngine
 			if (!methods.TryGetValue(key, out var h)) methods[key] = h = Lookup(key.Item1, name);
 			if (h.m is null) return false;
 			if (h.p is not null && value is not null && !h.p.IsInstanceOfType(value)) { Debug.LogError("Failed to call function " + name + " of class " + key.Item1.Name); return true; }
-			h.m.Invoke(b, BindingFlags.DoNotWrapExceptions, null, h.p is null ? null : new object[] { value ?? (h.p.IsValueType ? Activator.CreateInstance(h.p) : null) }, null);
+			// As in Unity, an exception in a script is logged and the frame goes on.
+			try { h.m.Invoke(b, BindingFlags.DoNotWrapExceptions, null, h.p is null ? null : new object[] { value ?? (h.p.IsValueType ? Activator.CreateInstance(h.p) : null) }, null); }
+			catch (Exception e) { Debug.LogError(e.GetType().Name + ": " + e.Message + " (" + b.GetType().Name + "." + name + ")"); }
 			return true;
 		}
 
@@ -103,8 +105,13 @@ namespace UnityEngine
 		internal static void Frame()
 		{
 			frame++;
+			// Scripts made or enabled by a Start get their own Start in the same frame.
+			for (bool more = true; more;)
+			{
+				more = false;
+				foreach (var m in Behaviours()) if (Runs(m) && !m.started) { m.started = more = true; Send(m, "Start"); }
+			}
 			var list = Behaviours();
-			foreach (var m in list) if (Runs(m) && !m.started) { m.started = true; Send(m, "Start"); }
 			foreach (var m in list) if (Runs(m) && m.started) Send(m, "FixedUpdate");
 			foreach (var m in list) if (Runs(m) && m.started) Send(m, "Update");
 			foreach (var c in cos.ToArray())
@@ -132,7 +139,8 @@ namespace UnityEngine
 
 		static void Advance(Co c)
 		{
-			if (!c.it.MoveNext()) { c.dead = true; return; }
+			try { if (!c.it.MoveNext()) { c.dead = true; return; } }
+			catch (Exception e) { Debug.LogError(e.GetType().Name + ": " + e.Message + " (" + c.owner.GetType().Name + " coroutine)"); c.dead = true; return; }
 			c.frame = frame;
 			c.until = c.it.Current is WaitForSeconds w ? Now + w.t : 0;
 		}
