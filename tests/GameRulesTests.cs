@@ -99,4 +99,20 @@ public class GameRulesTests
 		GameAttrebutesManager.saveThisCharDistance(30, "Lila");
 		Assert.Equal(280, PlayerPrefs.GetInt("Lila-distance"));
 	}
+
+	[Fact]
+	public void AchievementsAreFoundByLevelAndMatchedExactly ()
+	{
+		var go = new GameObject("achievements");
+		var am = go.AddComponent<gameAchievementsManager>();
+		am.Achievements.Add(new gameAchievementsManager.InventoryItem(3, 1, 0, "Balance", 0, 2, 100, gameAchievementsManager.InventoryItem.CharNames.Rita,
+			true, 0, 2, gameAchievementsManager.InventoryItem.Ranks.Runner, 0, 5, 1, 2, 0, false, false, false, 10, 1));
+		gameAchievementsManager.Achievement.Clear();
+		am.GetAchievementsByLevelID(1);
+		am.GetAchievementsByLevelID(0);
+		Assert.Equal(new[] { 3 }, gameAchievementsManager.Achievement);
+		Assert.True(am.CheckAchievementsDoIt(3, 1, 2, 100, "Rita", true, 2, "Runner", 0, 5, 1, 2, 0, false, false, false));
+		Assert.False(am.CheckAchievementsDoIt(3, 1, 2, 100, "Rita", true, 2, "Runner", 0, 5.5f, 1, 2, 0, false, false, false));
+		Assert.False(am.CheckAchievementsDoIt(3, 1, 2, 100, "3", true, 2, "Runner", 0, 5, 1, 2, 0, false, false, false));
+	}
 }

@@ -21,7 +21,6 @@ namespace UnityEngine
 		static System.Random r = new();
 		public static void InitState(int seed) => r = new System.Random(seed);
 		public static int Range(int min, int max) => max <= min ? min : r.Next(min, max);
-		public static float Range(float min, float max) => min + (float)r.NextDouble() * (max - min);
 	}
 
 	public struct Vector2
