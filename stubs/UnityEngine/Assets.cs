@@ -11,7 +11,6 @@ namespace UnityEngine
 		public void SetFloat(string name, float value) => values[name] = value;
 		public void SetInteger(string name, int value) => values[name] = value;
 		public bool GetBool(string name) => Get<bool>(name);
-		public float GetFloat(string name) => Get<float>(name);
 		public int GetInteger(string name) => Get<int>(name);
 		T Get<T>(string name) => values.TryGetValue(name, out var v) && v is T t ? t : default;
 		internal override void Cloned() => values = new(values);
@@ -49,10 +48,7 @@ namespace UnityEngine
 
 	public class Texture : Object { }
 
-	public class Texture2D : Texture
-	{
-		public Texture2D(int width, int height) { }
-	}
+	public class Texture2D : Texture { }
 
 	public class Shader : Object { }
 }

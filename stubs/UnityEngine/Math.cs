@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine.Mathf, Random, Vector2, Vector3, Quaternion, Color, Color32, Rect): math value types.
 using System;
-using System.Globalization;
 using NV = System.Numerics.Vector3;
 using NQ = System.Numerics.Quaternion;
 #pragma warning disable 660, 661
@@ -40,10 +39,8 @@ namespace UnityEngine
 		internal static Vector3 V(NV v) => new(v.X, v.Y, v.Z);
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new(a.x - b.x, a.y - b.y, a.z - b.z);
-		public static Vector3 operator -(Vector3 a) => new(-a.x, -a.y, -a.z);
 		public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
 		public static Vector3 operator *(float d, Vector3 a) => a * d;
-		public static Vector3 operator /(Vector3 a, float d) => new(a.x / d, a.y / d, a.z / d);
 		public static bool operator ==(Vector3 a, Vector3 b) => (a - b).N.LengthSquared() < 1e-10f;
 		public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp(t, 0, 1);
@@ -59,8 +56,6 @@ namespace UnityEngine
 			if (NV.Dot((target - current).N, (r - target).N) > 0) { r = target; currentVelocity = zero; }
 			return r;
 		}
-
-		public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
 	}
 
 	public struct Quaternion

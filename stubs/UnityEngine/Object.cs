@@ -61,11 +61,9 @@ namespace UnityEngine
 		public GameObject gameObject => go;
 		public Transform transform => go.transform;
 		public override string name { get => go.name; set => go.name = value; }
-		public string tag { get => go.tag; set => go.tag = value; }
 		public Renderer renderer => go.renderer;
 		public T GetComponent<T>() => go.GetComponent<T>();
 		public void SendMessage(string methodName, SendMessageOptions options) => go.SendMessage(methodName, null, options);
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.SendMessage(methodName, value, options);
 		internal virtual void Cloned() { }
 	}
 
