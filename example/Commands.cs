@@ -7,6 +7,9 @@ public static class Commands
 {
 	static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
+	// The events the scenes' animation clips send: the tutorial steps'.
+	static readonly string[] AnimationEvents = { "NextTuto" };
+
 	// Runs one command line; false once the session ends (quit, or the game quit itself).
 	public static bool Run(string line)
 	{
@@ -37,7 +40,9 @@ public static class Commands
 					Host.Frame();
 					break;
 				case "send":
-					if (!Args(a, 3) || !(Find(a[1]) is GameObject t)) break;
+					if (!Args(a, 3)) break;
+					if (Array.IndexOf(AnimationEvents, a[2]) < 0) { o.WriteLine("not an animation event: " + a[2]); break; }
+					if (!(Find(a[1]) is GameObject t)) break;
 					if (a.Length > 3) t.SendMessage(a[2], Arg(a[3])); else t.SendMessage(a[2]);
 					Host.Frame();
 					break;
@@ -96,7 +101,7 @@ public static class Commands
 		Host.Frame();
 	}
 
-	// Each visible widget in hierarchy order, leaving out inactive objects, panels at alpha 0 and what an animation moved off screen.
+	// Each visible widget in hierarchy order, and in a run the runner's lean, leaving out inactive objects, panels at alpha 0 and what an animation moved off screen.
 	static void Show(Transform t)
 	{
 		var g = t.gameObject;
@@ -115,6 +120,7 @@ public static class Commands
 		if (x != null && x.enabled && x.mainTexture != null) Line(g, x.mainTexture.name);
 		var b = g.GetComponent<UIProgressBar>();
 		if (b != null && b.enabled) Line(g, b.value.ToString("0.00", Inv));
+		if (Host.CurrentScene == 1 && g.GetComponent<Player>() != null) Line(g, "lean " + Player.teeterTime.ToString("0.00", Inv));
 		for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i));
 	}
 

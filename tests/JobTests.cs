@@ -142,6 +142,8 @@ public class JobTests
 		{
 			Play.Do("tap ShopBtn", "tap BuyCoinsBtn");
 			Assert.Equal(0, Pref("playerCoins"));
+			Assert.Contains("not an animation event: AddItemsToValue", Play.Do("send Shop AddItemsToValue"));
+			Assert.Equal(0, Pref("playerCoins"));
 			SuperIAB.TestPaid = true;
 			Assert.Contains("Coins: 100", Play.Do("tap BuyCoinsBtn", "show"));
 			Assert.Equal(100, Pref("playerCoins"));
