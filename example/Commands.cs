@@ -43,7 +43,7 @@ public static class Commands
 					if (!Args(a, 3)) break;
 					if (Array.IndexOf(AnimationEvents, a[2]) < 0) { o.WriteLine("not an animation event: " + a[2]); break; }
 					if (!(Find(a[1]) is GameObject t)) break;
-					if (a.Length > 3) t.SendMessage(a[2], Arg(a[3])); else t.SendMessage(a[2]);
+					t.SendMessage(a[2], a.Length > 3 ? a[3] : null);
 					Host.Frame();
 					break;
 				case "show":
@@ -77,13 +77,6 @@ public static class Commands
 	}
 
 	static float F(string s) => float.Parse(s, Inv);
-
-	static object Arg(string s)
-	{
-		if (int.TryParse(s, NumberStyles.Integer, Inv, out var i)) return i;
-		if (float.TryParse(s, NumberStyles.Float, Inv, out var f)) return f;
-		return s;
-	}
 
 	// Press at x1, hold for that long, move to x2 on the last frame, release.
 	static void Touch(float x1, float x2, float seconds)
