@@ -48,7 +48,7 @@ public class CameraHolder : MonoBehaviour
 				cameraMainYPos -= Time.deltaTime * minusCamPosY;
 			
 			if(FOVRest >= FOV)
-				treadmillCam.fieldOfView -= Time.deltaTime*minusFOVPerSec;
+				treadmillCam.fieldOfView = FOVRest -= Time.deltaTime*minusFOVPerSec;
 			
 			Vector3 tempPos = Vector3.zero ;
 			tempPos.y = transform.localPosition.y;

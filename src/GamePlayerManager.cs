@@ -186,7 +186,8 @@ public class GamePlayerManager : MonoBehaviour {
 				// Leaving the menu while a locked character is shown restores the last saved,
 				// unlocked selection and its button highlight.
 				if(!thisCharScript.charIsUnlock){
-					ChangeCharHolder(PlayerPrefs.GetInt("charSelectedId"));
+					charHolderID = PlayerPrefs.GetInt("charSelectedId");
+					ChangeCharHolder(charHolderID);
 					foreach(UISprite cb in charbtns){
 						cb.enabled = false;
 					}

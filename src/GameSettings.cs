@@ -538,6 +538,11 @@ public class GameSettings : MonoBehaviour {
 			float pauseEndTime = Time.realtimeSinceStartup + p;
 			while (Time.realtimeSinceStartup < pauseEndTime)
 			{
+				// The app went to the background and the pause menu is back: its Resume counts again.
+				if(pauseMenuGameObject.activeSelf){
+					resumeNumbers.sprite2D = null;
+					yield break;
+				}
 				if(Time.realtimeSinceStartup <= num3){
 					resumeNumbers.sprite2D = threeSprite;
 					resumeNumbers.width = (int)threeSprite.rect.width;

@@ -28,7 +28,7 @@ public class GetObjectiveFOrResualt : MonoBehaviour {
 			WhenGetObjective();
 			ObjectiveDone=0;
 		}
-		if(CheckObjectivesIsDone.UnlockLevel){
+		if(CheckObjectivesIsDone.UnlockLevel && PlayerPrefs.GetInt("objective-lvl-"+levelID +"-ObjID-"+ID) == 1 && !SpriteStatus.activeSelf){
 			ObjectiveDone = 1;
 		}
 		

@@ -21,6 +21,7 @@ public class MoveFinger : MonoBehaviour {
             {
                 fClick = Input.mousePosition.x;
                 canDrag = false;
+                restTime = 0.2f;
             }
             
             if (Input.GetMouseButton(0))
@@ -29,8 +30,7 @@ public class MoveFinger : MonoBehaviour {
             }
             
             
-            // restTime counts down only while the button is held and is reset only by a release
-            // that passes, so short presses add up toward the 0.2 s.
+            // restTime counts down only while the button is held; a release before 0.2 s is no swipe.
             if(Input.GetMouseButtonUp(0) && restTime <= 0)
             {
                 dropedClick = Input.mousePosition.x;

@@ -184,6 +184,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 	private void LoosedObjective () {
 		if (loosedObjective) {
 			thisObjectiveId += 1;
+			loosedObjective = false;
 			showObjective.text = objectiveManager.LevelsObjectives [lvlID].objectivesItems [thisObjectiveId].ObjectiveName;
 		}
 	}
@@ -519,12 +520,11 @@ public class ObjectiveMustGet : MonoBehaviour {
 				GameResultManager.SaveMeGetedInThisLvl += objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe;
 				GameAttrebutesManager.saveNewAttrs (objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardCoins, 0, objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].RewardSaveMe);
 			}
-		}
 
-		// The goal is saved as done only after a further 2.25 s, and this happens even if the
-		// count check above failed.
-		yield return new WaitForSeconds (t+1.25f);
-		PlayerPrefs.SetInt ("objective-lvl-" + lvlID + "-ObjID-" +ObjectiveID, 1);
+			// The goal is saved as done only after a further 2.25 s.
+			yield return new WaitForSeconds (t+1.25f);
+			PlayerPrefs.SetInt ("objective-lvl-" + lvlID + "-ObjID-" +ObjectiveID, 1);
+		}
 
 	}
 

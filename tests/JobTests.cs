@@ -166,6 +166,11 @@ public class JobTests
 		Assert.NotEqual(0, Player.teeterTime);
 		Assert.True(GameObject.Find("TreadmillCamera").GetComponent<Camera>().fieldOfView < 60);
 		Assert.Contains("CharLoseImage", Play.Do("key O", "wait 0.2", "show"));
+		// Past the descent time (level 7's is shortest) the view stays at its narrowest, 55.
+		Play.Start("tuto_run=1", "levelId=6");
+		Play.Do("tap PlayBtn");
+		Play.Steer(70);
+		Assert.InRange(GameObject.Find("TreadmillCamera").GetComponent<Camera>().fieldOfView, 54.9f, 55);
 	}
 
 	[Fact]
@@ -227,6 +232,17 @@ public class JobTests
 		Play.Do("wait 3");
 		Assert.Equal(1, Pref("objective-lvl-0-ObjID-1"));
 		Assert.Contains("ObjectiveText: Recover from 1 teeters", Play.Show());
+		// "Complete the other objectives" with the score goal still open is not saved done.
+		Play.Start("tuto_run=1", "levelId=2", "objective-lvl-2-ObjID-0=1", "objective-lvl-2-ObjID-1=1", "objective-lvl-2-ObjID-2=1");
+		Play.Do("tap PlayBtn", "wait 6");
+		Assert.Equal(0, Pref("objective-lvl-2-ObjID-3"));
+		// A pause while a lost time-limit goal slides down skips that one goal only.
+		Play.Start("tuto_run=1", "levelId=1", "objective-lvl-1-ObjID-0=1", "objective-lvl-1-ObjID-1=1");
+		Play.Do("tap PlayBtn");
+		while (GameResultManager.PlayedTime < 20.3f) Play.Steer(0.04f);
+		Play.Do("tap PauseBtn", "wait 2", "tap ResumeBtn", "wait 3.2");
+		Play.Steer(1);
+		Assert.Contains("ObjectiveText: Run for 0.5 minutes", Play.Show());
 	}
 
 	[Fact]
