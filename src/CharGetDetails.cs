@@ -18,9 +18,9 @@ public class CharGetDetails : MonoBehaviour {
 		
 		selfGameObject = gameObject;
 	
-		charNameGameObject = gameObject.transform.FindChild("CharName").GetComponent<UILabel>() as UILabel;
+		charNameGameObject = gameObject.transform.FindChild("CharName").GetComponent<UILabel>();
 		
-		gamePlayerManager = GameObject.Find("__mainManager").GetComponent<GamePlayerManager>() as GamePlayerManager;
+		gamePlayerManager = GameObject.Find("__mainManager").GetComponent<GamePlayerManager>();
 		
 		getCharDetails();
 	
@@ -35,8 +35,8 @@ public class CharGetDetails : MonoBehaviour {
 	public static void getCharDetails()
 	{	
 		
-		(thisTransform.GetComponent<TypewriterEffect>() as TypewriterEffect).enabled = false;
-		(thisTransform.GetComponent<TypewriterEffect>() as TypewriterEffect).enabled = true;
+		thisTransform.GetComponent<TypewriterEffect>().enabled = false;
+		thisTransform.GetComponent<TypewriterEffect>().enabled = true;
 		
 		charecterPlayerScript = gamePlayerManager.charHolder.GetComponent<Player>();
 		

@@ -89,7 +89,7 @@ public class GamePlayerManager : MonoBehaviour {
 	{
 		// Only one preview exists at a time; the old one is destroyed before the new one is
 		// spawned.
-		if ((bool)charHolder)
+		if (charHolder)
 			Destroy(charHolder.gameObject);
 	
 		charHolder = Instantiate(characters[ChardId], SpawnCharInMainMenu.position, SpawnCharInMainMenu.rotation) as GameObject;

@@ -304,7 +304,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 		else if (objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].UnlockLevelBySomeScore) {
 			showObjective.text = objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].ObjectiveName;
 
-			objectiveProgcessBar.fillAmount = (float)GameResultManager.scoreAmount / (float)  objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].NeedScoreToUnlock;
+			objectiveProgcessBar.fillAmount = (float)GameResultManager.scoreAmount / objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].NeedScoreToUnlock;
 			if (GameResultManager.scoreAmount >= objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].NeedScoreToUnlock) {
 				// Keeps the highest done index, not a count. Gaps below that index are ignored.
 				for (int e = 0; e < objectiveManager.LevelsObjectives [lvlID].objectivesItems.Length; e++) {
@@ -367,7 +367,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 		else if (objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].TeeteringWithoutLosing) {
 			showObjective.text = objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].ObjectiveName;
 
-			objectiveProgcessBar.fillAmount = (float)GameResultManager.teeterCounter / (float) objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].TeeterCount;
+			objectiveProgcessBar.fillAmount = (float)GameResultManager.teeterCounter / objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].TeeterCount;
 			if (GameResultManager.teeterCounter >= objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].TeeterCount) {
 				PlayerPrefs.SetInt ("objective-lvl-" + lvlID + "-ObjID-"+ ObjectiveID, 1);
 				goUpPanel = false;	
@@ -413,7 +413,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 		else if (objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].UseSaveMePower) {
 			showObjective.text = objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].ObjectiveName;
 
-			objectiveProgcessBar.fillAmount = (float)GameResultManager.SaveMeCounter / (float)objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].SaveMeCounter;
+			objectiveProgcessBar.fillAmount = (float)GameResultManager.SaveMeCounter / objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].SaveMeCounter;
 			if (GameResultManager.SaveMeCounter >= objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].SaveMeCounter) {
 				PlayerPrefs.SetInt ("objective-lvl-" + lvlID + "-ObjID-" +ObjectiveID, 1);
 				goUpPanel = false;	
@@ -435,7 +435,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 		else if (objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].ReplayLevelSomeTimes) {
 			showObjective.text = objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].ObjectiveName;
 
-			objectiveProgcessBar.fillAmount = (float)GameResultManager.replayCounter /(float) objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].replayCounter;
+			objectiveProgcessBar.fillAmount = (float)GameResultManager.replayCounter / objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].replayCounter;
 			if (GameResultManager.replayCounter >= objectiveManager.LevelsObjectives [lvlID].objectivesItems [ObjectiveID].replayCounter) {
 				// Started on every frame while the condition holds. objectiveGetedIds keeps the
 				// reward to one payment.
@@ -449,7 +449,7 @@ public class ObjectiveMustGet : MonoBehaviour {
 
 			// If no record was saved, the divisor is 0 and the bar gets Infinity or NaN. Any score
 			// above 0 still completes the goal.
-			objectiveProgcessBar.fillAmount = GameResultManager.scoreAmount /(float) lastRecordScoreHolder;
+			objectiveProgcessBar.fillAmount = GameResultManager.scoreAmount / lastRecordScoreHolder;
 			// The check is strictly greater, so matching the old record does not count.
 			if (GameResultManager.scoreAmount > lastRecordScoreHolder) {
 				PlayerPrefs.SetInt ("objective-lvl-" + lvlID + "-ObjID-" +ObjectiveID, 1);
