@@ -134,7 +134,7 @@ public class GameSettings : MonoBehaviour {
 	public Sprite twoSprite;
 	public Sprite oneSprite;
 	
-	public System.Collections.Generic.List<float> rankMeters = new List<float>();
+	public List<float> rankMeters = new List<float>();
 	
 	#region: to get coins per rank
 	public float[] GeneralDoblings;
@@ -494,7 +494,7 @@ public class GameSettings : MonoBehaviour {
 		}
 	}
 	
-	public System.Collections.IEnumerator repositionChar(float t){
+	public IEnumerator repositionChar(float t){
 		character.transform.position = new Vector3(character.transform.position.x, character.transform.position.y, -10);
 		characterScript.characterAnim.speed = 10;
 		yield return new WaitForSeconds(t);
@@ -532,9 +532,9 @@ public class GameSettings : MonoBehaviour {
 			
 			// Shows 3, 2 and 1 for one second each; with p other than 3 the sprites and the end
 			// time no longer line up.
-			float num3 = Time.realtimeSinceStartup+1;
-			float num2 = Time.realtimeSinceStartup+2;
-			float num1 = Time.realtimeSinceStartup+3;
+			float threeEndTime = Time.realtimeSinceStartup+1;
+			float twoEndTime = Time.realtimeSinceStartup+2;
+			float oneEndTime = Time.realtimeSinceStartup+3;
 			float pauseEndTime = Time.realtimeSinceStartup + p;
 			while (Time.realtimeSinceStartup < pauseEndTime)
 			{
@@ -543,17 +543,17 @@ public class GameSettings : MonoBehaviour {
 					resumeNumbers.sprite2D = null;
 					yield break;
 				}
-				if(Time.realtimeSinceStartup <= num3){
+				if(Time.realtimeSinceStartup <= threeEndTime){
 					resumeNumbers.sprite2D = threeSprite;
 					resumeNumbers.width = (int)threeSprite.rect.width;
 					resumeNumbers.height = (int)threeSprite.rect.height;
 					
-				}else if(Time.realtimeSinceStartup <= num2){
+				}else if(Time.realtimeSinceStartup <= twoEndTime){
 					resumeNumbers.sprite2D = twoSprite;
 					resumeNumbers.width = (int)twoSprite.rect.width;
 					resumeNumbers.height = (int)twoSprite.rect.height;
 					
-				}else if(Time.realtimeSinceStartup <= num1){
+				}else if(Time.realtimeSinceStartup <= oneEndTime){
 					resumeNumbers.sprite2D = oneSprite;
 					resumeNumbers.width = (int)oneSprite.rect.width;
 					resumeNumbers.height = (int)oneSprite.rect.height;

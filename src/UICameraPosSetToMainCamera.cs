@@ -1,6 +1,4 @@
 using UnityEngine;
-using System;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Keeps the UI camera at the main camera's position every frame. mainCamera must be assigned.

@@ -1,6 +1,4 @@
 using UnityEngine;
-using System;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Objectives for one level, matched by LevelID.
