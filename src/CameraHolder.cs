@@ -41,7 +41,7 @@ public class CameraHolder : MonoBehaviour
 			
 			transform.LookAt(lookTarget);
 			
-			float tottertTimer = Player.teeterTime;
+			float teeterTimer = Player.teeterTime;
 			
 			
 			if(cameraMainYPos >= minDownPosY)
@@ -57,15 +57,15 @@ public class CameraHolder : MonoBehaviour
 			// While reseTTAnim is set, x eases back to centre. Otherwise teeter time pushes x,
 			// clamped to ±0.5.
 			if(Player.reseTTAnim){
-				if (tottertTimer <0 ){
+				if (teeterTimer <0 ){
 					tempPos.x = 0 ;
 				}
-				if (tottertTimer >0 ){
+				if (teeterTimer >0 ){
 					tempPos.x= 0 ;
 				}
 			}
 			else{
-				float curPosX = (transform.localPosition.x + tottertTimer) ;
+				float curPosX = (transform.localPosition.x + teeterTimer) ;
 				tempPos.x = Mathf.Clamp(curPosX,-0.5f , 0.5f);
 			}
 			transform.localPosition = Vector3.SmoothDamp(transform.localPosition,tempPos, ref velocity ,.4f);	
